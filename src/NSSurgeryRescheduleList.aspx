@@ -8,6 +8,8 @@
     <link href="../css/EMRStyle.css" rel="stylesheet" type="text/css" />
     <link href="../jqueryui/css/cupertino/jquery-ui-1.10.0.custom.css" rel="stylesheet" />
     <link href="../css/EMRPatientRecord.css" rel="stylesheet" type="text/css" />
+    <script src="../jqueryui/jquery.min.js" type="text/javascript"></script>
+    <script src="../jqueryui/jquery-ui.min.js" type="text/javascript"></script>
     <script language="javascript" type="text/javascript">
         $(function () {
             $('#txtFrom').val('<%= DateTime.Now.ToString("dd/MM/yyyy",System.Globalization.CultureInfo.InvariantCulture) %>');
@@ -42,6 +44,19 @@
             $('#btnClear').click(function () {
                 $("#txtFrom").val('<%= DateTime.Today.ToString("dd/MM/yyyy") %>');
                 $("#txtTo").val('<%= DateTime.Today.ToString("dd/MM/yyyy") %>');
+            });
+            $(document).on('click', '.ClassMSurdetl img', function () {
+                var cell = $(this).parent(), row = cell.closest('tr');
+                $.ajax({
+                    type: 'POST',
+                    url: 'NSSurgeryRescheduleList.aspx/GetScheduleDetails',
+                    contentType: 'application/json; charset=utf-8',
+                    dataType: 'json',
+                    data: JSON.stringify({ tbslno: row.find('input[id*=hdntbslno]').val() }),
+                    success: function (r) {
+                        row.find('.ClassDivDetails').html(r.d).dialog({ title: 'Schedule Details', width: 600, appendTo: cell });
+                    }
+                });
             });
         });
             
@@ -109,13 +124,26 @@
                     </table>
                 </div>
             </div>
-                <asp:UpdatePanel ID="UpdatePanel1" runat="server" style="width:100%">
+                <asp:UpdatePanel ID="UpdatePanel1" runat="server">
                     <ContentTemplate>
                         <input type="hidden" id="hdnMtbslno" runat="server" />
                         <div id="DivPatLst" style="width: 100%;margin-top:3px">
                             <asp:Repeater ID="Rptrpatientlist" runat="server">
                                 <HeaderTemplate>
-                                    
+                                    <table width="100%">
+                                    <thead>
+                                        <tr>
+                                            <th>Sl No</th>
+                                            <th>Patient ID</th>
+                                            <th>Patient Name</th>
+                                            <th>Sex</th>
+                                            <th>Age</th>
+                                            <th>Doctor</th>
+                                            <th>Reason</th>
+                                            <th>Details</th>
+                                        </tr>
+                                    </thead>
+                                    <tbody>
                                 </HeaderTemplate>
                                 <ItemTemplate>
                                     <tr class="ClassMSurdetl" style="width:100%">
