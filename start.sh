@@ -5,7 +5,7 @@ cd "$(dirname "$0")"
 service mariadb start
 mariadb < db/schema.sql
 pgrep -f fastcgi-mono-server4 > /dev/null ||
-  nohup fastcgi-mono-server4 /applications=/:"$PWD" /socket=tcp:127.0.0.1:9000 > /tmp/emr-mono.log 2>&1 &
+  { nohup fastcgi-mono-server4 /applications=/:"$PWD" /socket=tcp:127.0.0.1:9000 > /tmp/emr-mono.log 2>&1 & }
 pgrep -f "nginx -p $PWD/" > /dev/null || nginx -p "$PWD/" -c nginx.conf
 url=http://127.0.0.1:8080/src/NSSurgeryRescheduleList.aspx
 i=0

@@ -53,11 +53,9 @@ public partial class NS_NSSurgeryRescheduleList : Page
     public static string GetScheduleDetails(string tbslno)
     {
         return Table("Surgery|Doctor|Scheduled For", Select(
-            "SELECT b.TB_SURGERY, d.doc_name, DATE_FORMAT(b.TB_DATE, '%d/%m/%Y %H:%i')" +
-            " FROM theatre_booking b JOIN doctor d ON d.doc_id = b.doc_id WHERE b.TB_SLNO = ?", tbslno))
+            "SELECT b.TB_SURGERY, d.doc_name, b.TB_DATE FROM theatre_booking b JOIN doctor d ON d.doc_id = b.doc_id WHERE b.TB_SLNO = ?", tbslno))
             + Table("Date Before|New Date|Reason|Rescheduled On", Select(
-            "SELECT DATE_FORMAT(SRC_OLD_DATE, '%d/%m/%Y %H:%i'), DATE_FORMAT(SRC_NEW_DATE, '%d/%m/%Y %H:%i'), SRC_DESC," +
-            " DATE_FORMAT(SRC_DATE, '%d/%m/%Y %H:%i') FROM surgery_reschedule WHERE TB_SLNO = ? ORDER BY SRC_DATE, SRC_SLNO", tbslno));
+            "SELECT SRC_OLD_DATE, SRC_NEW_DATE, SRC_DESC, SRC_DATE FROM surgery_reschedule WHERE TB_SLNO = ? ORDER BY SRC_DATE, SRC_SLNO", tbslno));
     }
 
     private static string Table(string headings, DataTable table)
@@ -67,7 +65,9 @@ public partial class NS_NSSurgeryRescheduleList : Page
         {
             html.Append("<tr>");
             foreach (object cell in row.ItemArray)
-                html.Append("<td>").Append(HttpUtility.HtmlEncode(Convert.ToString(cell, CultureInfo.InvariantCulture))).Append("</td>");
+                html.Append("<td>").Append(HttpUtility.HtmlEncode(cell is DateTime
+                    ? ((DateTime)cell).ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture)
+                    : Convert.ToString(cell, CultureInfo.InvariantCulture))).Append("</td>");
             html.Append("</tr>");
         }
         return html.Append("</table>").ToString();
